@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ButtonAnimationManager : MonoBehaviour
+{
+    void Start ()
+    {
+		
+	}
+
+    public void startEffect()
+    {
+        GetComponent<Animator>().SetTrigger("Pressed");
+    }
+    
+}
