@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using InsCommon;
-using InsItem;
-using InsMemberSkill;
+using static InsCommon;
+using static InsItem;
+using static InsMemberSkill;
 
 public class ItemContentManager : MonoBehaviour {
 	public Text Name;

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using TMPro;
-using InsCommon;
-using InsItem;
+using static InsCommon;
+using static InsItem;
 
 public class ItemTabManager : MonoBehaviour {
 	public static ItemTabManager InsItemTab;

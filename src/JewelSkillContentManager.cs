@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using InsCommon;
-using InsJewelSkilll;
+using static InsCommon;
+using static InsJewelSkilll;
 
 
 public class JewelSkillContentManager : MonoBehaviour {

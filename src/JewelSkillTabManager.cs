@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using TMPro;
-using InsJewelSkilll;
-using InsCommon;
+using static InsJewelSkilll;
+using static InsCommon;
 
 public class JewelSkillTabManager : MonoBehaviour {
 	public static JewelSkillTabManager JewelTab;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using InsCommon;
+using static InsCommon;
 
 public class JumperCoin : MonoBehaviour {
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using InsCommon;
-using InsMemberSkill;
+using static InsCommon;
+using static InsMemberSkill;
 
 
 public class MemberContentManager : MonoBehaviour {

@@ -1,0 +1,4 @@
+// Stand-in for the "Audio Toolkit" plug-in's AudioObject: what Play returns.
+public class AudioObject
+{
+}

@@ -1,0 +1,8 @@
+// Stand-in for TMPro.TMP_TextInfo (TextMeshPro).
+namespace TMPro
+{
+    public class TMP_TextInfo
+    {
+        public int characterCount;
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for TMPro.TextAlignmentOptions (TextMeshPro).
+namespace TMPro
+{
+    public enum TextAlignmentOptions { TopLeft }
+}

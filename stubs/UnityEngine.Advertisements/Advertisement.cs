@@ -1,0 +1,23 @@
+// Stand-in for UnityEngine.Advertisements.Advertisement (Unity Ads 3.x). No ad is shown: an ad is always ready, and
+// Show calls back Skipped, unless a test's own call set NextResult to another result.
+using System.Collections.Generic;
+
+namespace UnityEngine.Advertisements
+{
+    public class Advertisement
+    {
+        public static ShowResult NextResult = ShowResult.Skipped;
+        public static readonly List<string> Shown = new List<string>();
+
+        public static bool IsReady(string placementId)
+        {
+            return true;
+        }
+
+        public static void Show(string placementId, ShowOptions showOptions)
+        {
+            Shown.Add(placementId);
+            showOptions.resultCallback(NextResult);
+        }
+    }
+}

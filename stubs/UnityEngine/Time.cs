@@ -1,0 +1,14 @@
+// Stand-in for UnityEngine.Time (Unity engine): the frame clock that Engine.Step advances.
+namespace UnityEngine
+{
+    public class Time
+    {
+        public static float timeScale { get; set; } = 1;
+        public static float deltaTime { get; internal set; }
+        public static float time { get { return (float)Engine.time; } }
+        public static int frameCount { get { return Engine.frameCount; } }
+
+        // Real time: it goes on at timeScale 0.
+        public static float realtimeSinceStartup { get { return (float)Engine.realtime; } }
+    }
+}
