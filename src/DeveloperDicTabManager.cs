@@ -17,9 +17,9 @@ public class DeveloperDicTabManager : MonoBehaviour
         if (AtOnce < 1)
         {
             AtOnce++;
-            DataList.Add(DataManager.InsDataManager.setgetDevelopeDAta("DevOne"));
-            DataList.Add(DataManager.InsDataManager.setgetDevelopeDAta("DevTwo"));
-            DataList.Add(DataManager.InsDataManager.setgetDevelopeDAta("DevThree"));
+            DataList.Add(DataManager.InsDataManager.setgetDevelopeDAta("Fennorio"));
+            DataList.Add(DataManager.InsDataManager.setgetDevelopeDAta("Evvetia"));
+            DataList.Add(DataManager.InsDataManager.setgetDevelopeDAta("Ralnerel"));
             ImagePath.Add("5.Image/DeveloperImage/Developer1");
             ImagePath.Add("5.Image/DeveloperImage/Developer2");
             ImagePath.Add("5.Image/DeveloperImage/Developer3");

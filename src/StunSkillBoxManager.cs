@@ -1,9 +1,9 @@
 using UnityEngine;
 using System.Collections;
 
-public class StunSKillBoxManager : MonoBehaviour {
+public class StunSkillBoxManager : MonoBehaviour {
 
-    public StunSKillBoxManager()
+    public StunSkillBoxManager()
     {
         
     }

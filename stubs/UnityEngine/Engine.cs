@@ -139,6 +139,12 @@ namespace UnityEngine
             return go;
         }
 
+        // Host-facing: the objects of the running scene.
+        public static List<GameObject> SceneObjects()
+        {
+            return Objects.FindAll(o => !o.destroyed);
+        }
+
         // Clears everything the engine holds, for a fresh start.
         public static void Reset()
         {

@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+// Each test starts the game as the host does, from scene 0, in a fresh save folder; the game's static state that a
+// new process would not have carried over is put back first. No script may throw.
+public abstract class GameTest : IDisposable
+{
+    protected GameTest()
+    {
+        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+        Application.QuitRequested = false;
+        Advertisement.NextResult = ShowResult.Skipped;
+        ButtonManager.IsOnScroll = false;
+        InsHeroSkill.HeroSkill = new InsHeroSkill();
+        InsWalkerAbility.WalkerAbilityIns = new InsWalkerAbility();
+        UnityEngine.Random.InitState(7);
+        Host.Start();
+    }
+
+    public void Dispose()
+    {
+        Assert.Empty(Engine.Errors);
+    }
+
+    protected static void Do(params string[] commands)
+    {
+        foreach (string command in commands) Assert.Equal("", Host.Do(command));
+    }
+
+    // A new game as a player starts it: past the loading curtain, the intro story, the tutorial and the first walker.
+    protected static void NewGame()
+    {
+        Do("wait 6", "click ButtonManager slipScrollView");
+        Do("click TutoSet goToNextTuto", "click TutoSet goToNextTuto", "click TutoSet goToNextTuto", "click ButtonManager closePopUp TutoPage7");
+        Do("wait 2", "click ShowNewWalkerManager closeShowWalkerSet", "wait 2");
+    }
+
+    protected static T Get<T>(string name) where T : Component
+    {
+        return Host.Find(name).GetComponent<T>();
+    }
+}

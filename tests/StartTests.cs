@@ -1,0 +1,39 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StartTests : GameTest
+{
+    [Fact]
+    public void ANewGameStartsFromTheIntroAndDayOnesWalkersCrossTheStreet()
+    {
+        Do("wait 3");
+        Assert.NotNull(Host.Find("StageManager"));
+        Assert.Equal(1, InsCommon.Ins.aCurrentStageNum);
+        Assert.Equal(0, InsCommon.Ins.gGold);
+        Assert.Equal(5, InsCommon.Ins.jJewel);
+
+        NewGame();
+        var before = Host.Walkers().ToDictionary(w => w, w => w.transform.position.x);
+        Do("wait 1");
+        Assert.NotEmpty(before);
+        Assert.All(before, w => Assert.Equal("AA(Clone)", w.Key.name));
+        Assert.All(before.Where(w => w.Key.activeSelf), w => Assert.True(w.Key.transform.position.x < w.Value));
+    }
+
+    [Fact]
+    public void QuitSavesAndTheNextStartGoesOnWithTheSameGame()
+    {
+        NewGame();
+        for (int i = 0; i < 8; i++) Do("tap -25 0", "tap -25 1", "tap -25 -1");
+        Do("quit");
+        long gold = InsCommon.Ins.gGold;
+        int day = InsCommon.Ins.aCurrentStageNum;
+        Assert.True(gold > 0);
+
+        Host.Start();
+        Do("wait 2");
+        Assert.Equal(gold, InsCommon.Ins.gGold);
+        Assert.Equal(day, InsCommon.Ins.aCurrentStageNum);
+    }
+}
