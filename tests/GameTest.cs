@@ -38,6 +38,33 @@ public abstract class GameTest : IDisposable
         Do("wait 2", "click ShowNewWalkerManager closeShowWalkerSet", "wait 2");
     }
 
+    // A saved game on that Day, with every walker and boss of the Days so far met, started anew past the curtain.
+    protected static void StartOnDay(int day)
+    {
+        Do("wait 2");
+        InsCommon.Ins.aCurrentStageNum = day;
+        InsCommon.Ins.aExStageNum = day - 1;
+        InsCommon.Ins.aIsShowIntro = InsCommon.Ins.IsDPCTuto = InsCommon.Ins.IsAutoGetMTuto = InsCommon.Ins.IsMedalTuto = InsCommon.Ins.IsJewelTuto = true;
+        for (int d = 1; d <= day && d <= 300; d++)
+        {
+            DataManager.InsDataManager.setStageData(d.ToString());
+            GameDataEditor.GDEStgData stage = DataManager.InsDataManager.getStageData();
+            if (stage.Boss) InsCommon.Ins.IsNewBoss.Add(stage.BossName);
+            for (int i = 0; i < stage.MonsterNum.Length; i += 2)
+            {
+                if (!InsCommon.Ins.IsNewWalker.Contains(stage.MonsterNum.Substring(i, 2))) InsCommon.Ins.IsNewWalker.Add(stage.MonsterNum.Substring(i, 2));
+            }
+        }
+        SaveAndLoadData.InsSaveLoad.saveAll();
+        Host.Start();
+        Do("wait 7");
+    }
+
+    protected static void Tap(GameObject target)
+    {
+        Do(FormattableString.Invariant($"tap {target.transform.position.x} {target.transform.position.y}"));
+    }
+
     protected static T Get<T>(string name) where T : Component
     {
         return Host.Find(name).GetComponent<T>();
