@@ -54,6 +54,7 @@ public static class Host
         if (target == null) return "no object: " + words[1];
         Button button = target.GetComponent<Button>();
         if (button != null && !button.interactable) return words[1] + " is not interactable";
+        if (Enumerable.Range(0, target.transform.childCount).Any(i => target.transform.GetChild(i).gameObject.activeSelf && target.transform.GetChild(i).name.StartsWith("Lock"))) return words[1] + " is locked";
         object arg = null;
         if (words.Length == 4)
         {

@@ -99,7 +99,7 @@ public class HeroContentManager : MonoBehaviour {
     {
         StopAllCoroutines();
         StartCoroutine("disableButton");
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < 10; i++)
         {
             InsCommon.Ins.upgradeDamagePerClick();
         }
@@ -135,7 +135,7 @@ public class HeroContentManager : MonoBehaviour {
     {
         StopAllCoroutines();
         StartCoroutine("disableButton");
-        for (int i = 0; i < 99; i++)
+        for (int i = 0; i < 100; i++)
         {
             InsCommon.Ins.upgradeDamagePerClick();
         }

@@ -66,6 +66,7 @@ public class ShowNewWalkerManager : MonoBehaviour
             WalkerCommentData = DataManager.InsDataManager.getWalkerCommentData();
 
             InsAutoGetMoney.AutoGetMoneyIns.openNewMoneySkill(WalkerType);            
+            InsWalkerAbility.WalkerAbilityIns.openNewFanAbility(WalkerType);
             
 
             InsAchievement.AchievementIns.aAchieveList[0].addCurrentAchieve(1);

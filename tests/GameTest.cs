@@ -65,6 +65,12 @@ public abstract class GameTest : IDisposable
         Do(FormattableString.Invariant($"tap {target.transform.position.x} {target.transform.position.y}"));
     }
 
+    // Back in its pool: put away, or already out again from the street's start.
+    protected static bool Pooled(GameObject walker)
+    {
+        return !walker.activeSelf || walker.transform.position.x > -23;
+    }
+
     protected static T Get<T>(string name) where T : Component
     {
         return Host.Find(name).GetComponent<T>();

@@ -47,7 +47,7 @@ public class PlayTests : GameTest
         Assert.True(InsAchievement.AchievementIns.aAchieveList[7].cCurrentAchievement >= kills + 1);
         Assert.True(InsCommon.Ins.aTotalKillWalker >= 1);
         Do("wait 1.1");
-        Assert.False(walker.gameObject.activeSelf);
+        Assert.True(Pooled(walker.gameObject));
     }
 }
 
@@ -163,7 +163,7 @@ public class DayTests : GameTest
         Assert.True(Gauge < 5);
         Assert.True(Shown("UnTabomRewardLeft", "-1"));
         Do("wait 0.5");
-        Assert.False(first.activeSelf);
+        Assert.True(Pooled(first));
     }
 
     [Fact]

@@ -382,7 +382,7 @@ namespace UnityEngine
         {
             object y = r.waitFor;
             if (frameCount <= r.yieldFrame || y is WaitForEndOfFrame) return false;
-            if (y is WaitForSeconds) return time >= r.waitUntilTime;
+            if (y is WaitForSeconds) return time + 1e-5 >= r.waitUntilTime;
             if (y is Coroutine c) return c.done;
             if (y is WaitUntil u)
             {

@@ -194,7 +194,7 @@ namespace UnityEngine
                 bool engine = Engine.IsEngineType(t);
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || !(f.IsPublic || engine)) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute)) || !(f.IsPublic || engine)) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             }
