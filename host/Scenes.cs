@@ -84,6 +84,8 @@ public static class Scenes
         StoryDicTabManager storyTab = Add<StoryDicTabManager>("StoryDicTabManager");
         storyTab.ContentBox = ContentBox(storySet);
         StoryDicContentManager story = Add<StoryDicContentManager>("StoryContent");
+        story.GoToDetailButton = story.gameObject.AddComponent<Button>();
+        story.LockSet = Make("LockSet", story.gameObject);
         story.DetailStoryBox = Prefab(Add<StoryDicDetailManager>("StoryDetailBox").gameObject);
         storyTab.StoryContent = Prefab(story.gameObject);
         for (int i = 0; i < 16; i++) Resources.RegisterArt("Story/" + i + "/", 3);

@@ -46,6 +46,7 @@ public class SaveAndLoadData : MonoBehaviour {
     private void Start()
     {
         StartCoroutine("fadeOutLoadingSet");
+        StartCoroutine("AutoSave");
     }
 
     IEnumerator fadeOutLoadingSet()
