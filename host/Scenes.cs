@@ -125,7 +125,8 @@ public static class Scenes
         pool.poolingItems = new PoolingSystem.PoolingItems[14];
         for (int i = 0; i < pool.poolingItems.Length; i++) pool.poolingItems[i] = new PoolingSystem.PoolingItems { prefab = i < 7 ? fixedItems[i] : null, amount = 20 };
         pool.poolingItems[12].prefab = Prefab(Drunken());
-        pool.poolingItems[13].prefab = Prefab(Bonus());
+        pool.poolingItems[13].prefab = Prefab(Passerby("Special99", "B"));
+        pool.poolingItems[13].prefab.AddComponent<Special99>();
         foreach (string code in Walkers) Prefab(Walker(code, 1f), "6.Prefeb/WalkerPrefeb/" + code);
         for (int i = 1; i <= 10; i++) Prefab(Walker("Boss" + i.ToString("00"), 1.5f), "6.Prefeb/Boss/Boss" + i.ToString("00"));
 
@@ -273,13 +274,9 @@ public static class Scenes
     // A walker or a boss: tag P; children 0..3 are the health bar, its background, the shadow and the talk box.
     static GameObject Walker(string code, float scale)
     {
-        GameObject w = Make(code);
-        w.tag = "P";
+        GameObject w = Passerby(code, "P");
         w.transform.localScale = new Vector3(scale, scale, 1);
-        w.AddComponent<SpriteRenderer>().sprite = new Sprite(code + "1");
-        w.AddComponent<Animator>();
-        w.AddComponent<Rigidbody2D>();
-        w.AddComponent<Collider2D>().size = new Vector2(0.8f, 1.2f);
+        w.GetComponent<SpriteRenderer>().sprite = new Sprite(code + "1");
         People people = w.AddComponent<People>();
         people.HealthBar = Add<SpriteRenderer>("HealthBar", w);
         people.HealthBar.transform.localScale = new Vector3(0.2f, 0.05f, 1);
@@ -294,27 +291,23 @@ public static class Scenes
 
     static GameObject Drunken()
     {
-        GameObject d = Make("DrunkenPeople");
-        d.tag = "Drunken";
-        d.AddComponent<SpriteRenderer>();
-        d.AddComponent<Animator>();
-        d.AddComponent<Rigidbody2D>();
-        d.AddComponent<Collider2D>().size = new Vector2(0.8f, 1.2f);
+        GameObject d = Passerby("DrunkenPeople", "Drunken");
         Add<SpriteRenderer>("HealthBar", d).transform.localScale = new Vector3(0.2f, 0.05f, 1);
         Add<SpriteRenderer>("HealthBarBackground", d);
         d.AddComponent<DrunkenPeople>().Shadow = Make("Shadow", d);
         return d;
     }
 
-    static GameObject Bonus()
+    // What walks the street: a tagged sprite that moves and can be touched.
+    static GameObject Passerby(string name, string tag)
     {
-        GameObject b = Make("Special99");
-        b.tag = "B";
-        b.AddComponent<SpriteRenderer>();
-        b.AddComponent<Rigidbody2D>();
-        b.AddComponent<Collider2D>().size = new Vector2(0.8f, 1.2f);
-        b.AddComponent<Special99>();
-        return b;
+        GameObject p = Make(name);
+        p.tag = tag;
+        p.AddComponent<SpriteRenderer>();
+        p.AddComponent<Animator>();
+        p.AddComponent<Rigidbody2D>();
+        p.AddComponent<Collider2D>().size = new Vector2(0.8f, 1.2f);
+        return p;
     }
 
     // A flying number: its child 0 holds the text.
