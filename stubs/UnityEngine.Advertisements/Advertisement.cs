@@ -1,13 +1,10 @@
 // Stand-in for UnityEngine.Advertisements.Advertisement (Unity Ads 3.x). No ad is shown: an ad is always ready, and
 // Show calls back Skipped, unless a test's own call set NextResult to another result.
-using System.Collections.Generic;
-
 namespace UnityEngine.Advertisements
 {
     public class Advertisement
     {
         public static ShowResult NextResult = ShowResult.Skipped;
-        public static readonly List<string> Shown = new List<string>();
 
         public static bool IsReady(string placementId)
         {
@@ -16,7 +13,6 @@ namespace UnityEngine.Advertisements
 
         public static void Show(string placementId, ShowOptions showOptions)
         {
-            Shown.Add(placementId);
             showOptions.resultCallback(NextResult);
         }
     }

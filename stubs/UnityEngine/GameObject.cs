@@ -16,8 +16,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, true) { }
 
         internal GameObject(string name, bool live)

@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.Object (Unity engine): names, Instantiate, Destroy, and Unity's "destroyed == null".
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Object
@@ -38,11 +36,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return o != null;
-        }
-
         public override bool Equals(object other)
         {
             return ReferenceEquals(this, other);
@@ -51,11 +44,6 @@ namespace UnityEngine
         public override int GetHashCode()
         {
             return base.GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            return name;
         }
     }
 }

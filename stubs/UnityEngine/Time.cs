@@ -5,8 +5,6 @@ namespace UnityEngine
     {
         public static float timeScale { get; set; } = 1;
         public static float deltaTime { get; internal set; }
-        public static float time { get { return (float)Engine.time; } }
-        public static int frameCount { get { return Engine.frameCount; } }
 
         // Real time: it goes on at timeScale 0.
         public static float realtimeSinceStartup { get { return (float)Engine.realtime; } }
