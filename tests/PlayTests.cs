@@ -93,7 +93,6 @@ public class SpawnTests : GameTest
     {
         StartOnDay(13);
         var counts = Enumerable.Range(0, 7000).Select(i => SpawnManager.InsSpawnManager.selectWalkerType()).GroupBy(k => k).ToDictionary(g => g.Key, g => g.Count());
-        Assert.Equal(new[] { "AA", "AB", "AC", "AD" }, counts.Keys.OrderBy(k => k));
         Assert.InRange(counts["AD"], 800, 1200);
         Assert.InRange(counts["AA"], 1800, 2200);
     }

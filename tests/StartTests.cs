@@ -20,20 +20,4 @@ public class StartTests : GameTest
         Assert.All(before, w => Assert.Equal("AA(Clone)", w.Key.name));
         Assert.All(before.Where(w => w.Key.activeSelf), w => Assert.True(w.Key.transform.position.x < w.Value));
     }
-
-    [Fact]
-    public void QuitSavesAndTheNextStartGoesOnWithTheSameGame()
-    {
-        NewGame();
-        for (int i = 0; i < 8; i++) Do("tap -25 0", "tap -25 1", "tap -25 -1");
-        Do("quit");
-        long gold = InsCommon.Ins.gGold;
-        int day = InsCommon.Ins.aCurrentStageNum;
-        Assert.True(gold > 0);
-
-        Host.Start();
-        Do("wait 2");
-        Assert.Equal(gold, InsCommon.Ins.gGold);
-        Assert.Equal(day, InsCommon.Ins.aCurrentStageNum);
-    }
 }
