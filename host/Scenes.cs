@@ -7,7 +7,7 @@ using UnityEngine.UI;
 // on them and the references between them. Art and plain UI left unset become blank placeholders (see stubs/).
 public static class Scenes
 {
-    public static readonly string[] Walkers = WalkerCodes();
+    static readonly string[] Walkers = WalkerCodes();
 
     public static void Register()
     {
@@ -68,7 +68,6 @@ public static class Scenes
     static void BuildMain()
     {
         GameObject canvas = Make("Canvas");
-        ButtonManager buttons = Add<ButtonManager>("ButtonManager");
         GameObject Panel(string name) { return Make(name, canvas, false); }
         // A list whose rows open a detail box five parents up, on the canvas.
         GameObject ContentBox(GameObject panel) { return Make("ContentBox", Make("Viewport", Make("ScrollView", panel))); }
@@ -94,6 +93,7 @@ public static class Scenes
         for (int i = 0; i < 8; i++) tuto.SetList.Add(Make("TutoPage" + i, tuto.gameObject, false));
         storyTab.TutoSet = tuto.gameObject;
 
+        ButtonManager buttons = Add<ButtonManager>("ButtonManager");
         buttons.FirstScroll = Panel("MemberTab");
         buttons.SecondScroll = Panel("AbilityTab");
         buttons.ThirdScroll = Panel("ItemTab");
