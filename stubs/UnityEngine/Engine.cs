@@ -22,7 +22,7 @@ namespace UnityEngine
         // Exceptions thrown by the scripts: Unity logs them and goes on, and so does this loop.
         public static readonly List<Exception> Errors = new List<Exception>();
 
-        public static bool Building { get; private set; }
+        internal static bool Building;
 
         internal static bool IsEngineType(Type type)
         {
@@ -64,8 +64,12 @@ namespace UnityEngine
                 if (!r.done && r.waitFor is WaitForEndOfFrame) Advance(r);
             }
             routines.RemoveAll(r => r.done);
-            foreach (Object o in toDestroy.ToArray()) DestroyNow(o);
-            toDestroy.Clear();
+            while (toDestroy.Count > 0)
+            {
+                Object o = toDestroy[0];
+                toDestroy.RemoveAt(0);
+                DestroyNow(o);
+            }
             if (pendingScene != null)
             {
                 Action build = pendingScene;
