@@ -63,6 +63,7 @@ public static class Host
             else if (bool.TryParse(words[3], out bool b)) arg = b;
             else if ((arg = Find(words[3], false)) == null) return "no object: " + words[3];
         }
+        if (Scenes.OnClick.TryGetValue(target.name.TrimEnd("0123456789".ToCharArray()), out string handler)) target = handler == null ? target.transform.parent.gameObject : Find(handler, false);
         target.SendMessage(words[2], arg);
         Engine.Step(Frame);
         return "";

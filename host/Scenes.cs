@@ -9,6 +9,13 @@ public static class Scenes
 {
     static readonly string[] Walkers = WalkerCodes();
 
+    // Buttons whose OnClick (set in the scene) calls another object: its name, or null for the row the button is on.
+    public static readonly Dictionary<string, string> OnClick = new Dictionary<string, string>
+    {
+        { "HeroSkill", "ButtonManager" }, { "MemberSkillButton", "MemberSkillManager" }, { "SkillButton", "JewelSkillManager" },
+        { "MultipleTenButton", null }, { "MultipleHundButton", null }
+    };
+
     public static void Register()
     {
         SceneManager.RegisterScene(0, "Intro", BuildIntro);
@@ -153,6 +160,7 @@ public static class Scenes
         showNew.TutoSet = tuto.gameObject;
 
         Box("BoundaryP", -30.5f, 0, 1, 12).AddComponent<BoundaryBoxManager>().BoxType = "P";
+        Box("BoundaryPRight", -20.5f, 0, 1, 12).AddComponent<BoundaryBoxManager>().BoxType = "P";
         Box("BoundaryD", -26, 5, 12, 1).AddComponent<BoundaryBoxManager>().BoxType = "D";
         Box("BoundaryCTop", -26, 4.6f, 8, 0.4f).AddComponent<BoundaryBoxManager>().BoxType = "C";
         Box("BoundaryCBottom", -26, -4.6f, 8, 0.4f).AddComponent<BoundaryBoxManager>().BoxType = "C";
@@ -160,11 +168,16 @@ public static class Scenes
         // the member tab: the hero (damage per click) and the four members
         MemberTabManager memberTab = buttons.FirstScroll.AddComponent<MemberTabManager>();
         memberTab.Hero = Make("Hero", buttons.FirstScroll);
-        memberTab.Hero.AddComponent<HeroContentManager>().UpgradeButton = memberTab.Hero.AddComponent<Button>();
+        HeroContentManager hero = memberTab.Hero.AddComponent<HeroContentManager>();
+        hero.UpgradeButton = memberTab.Hero.AddComponent<Button>();
+        hero.MultipleTenButton = Make("MultipleTenButton", memberTab.Hero, false);
+        hero.MultipleHundButton = Make("MultipleHundButton", memberTab.Hero, false);
         memberTab.ContentBox = Make("ContentBox", buttons.FirstScroll);
         MemberContentManager member = Add<MemberContentManager>("MemberContent");
         member.UpgradeButton = member.gameObject.AddComponent<Button>();
         member.LockSet = Make("LockSet", member.gameObject);
+        member.MultipleTenButton = Make("MultipleTenButton", member.gameObject, false);
+        member.MultipleHundButton = Make("MultipleHundButton", member.gameObject, false);
         memberTab.Member = Prefab(member.gameObject);
 
         MemberSkillManager skills = Add<MemberSkillManager>("MemberSkillManager", canvas);

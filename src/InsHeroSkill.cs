@@ -22,7 +22,7 @@ public class InsHeroSkill : CommonHeroSkill
         SkillName4 = "CriticalMoney";
         SkillName5 = "CriticalDamage";
 
-        CommonHeroSkill EA = new CommonHeroSkill(SkillName1, 5.00f, 1, 15, 5, false);
+        CommonHeroSkill EA = new CommonHeroSkill(SkillName1, 5.00f, 1, 15, 5, true);
         CommonHeroSkill EA2 = new CommonHeroSkill(SkillName2, 0.1f, 0.05f, 15, 5, false);
         CommonHeroSkill EA3 = new CommonHeroSkill(SkillName3, 1.00f, 0.05f, 15, 5, false);
         CommonHeroSkill EA4 = new CommonHeroSkill(SkillName4, 2.00f, 0.10f, 15, 5, false);

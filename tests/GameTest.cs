@@ -38,12 +38,14 @@ public abstract class GameTest : IDisposable
         Do("wait 2", "click ShowNewWalkerManager closeShowWalkerSet", "wait 2");
     }
 
-    // A saved game on that Day, with every walker and boss of the Days so far met, started anew past the curtain.
-    protected static void StartOnDay(int day)
+    // A saved game on that Day, with every walker and boss of the Days so far met and that many members opened,
+    // started anew past the curtain.
+    protected static void StartOnDay(int day, int members = 0)
     {
         Do("wait 2");
         InsCommon.Ins.aCurrentStageNum = day;
         InsCommon.Ins.aExStageNum = day - 1;
+        InsMemberSkill.MemberSkill.aGetNextMemberSkillIndex = members;
         InsCommon.Ins.aIsShowIntro = InsCommon.Ins.IsDPCTuto = InsCommon.Ins.IsAutoGetMTuto = InsCommon.Ins.IsMedalTuto = InsCommon.Ins.IsJewelTuto = true;
         for (int d = 1; d <= day && d <= 300; d++)
         {

@@ -166,6 +166,24 @@ public class DayTests : GameTest
     }
 
     [Fact]
+    public void AWalkerTurnedByATapLeavesOnTheRightAndCostsTheGauge()
+    {
+        StartOnDay(4);
+        StageManager.InsStageManager.increaseGauge(5);
+        while (!Host.Walkers().Any(w => w.name == "AB(Clone)")) Engine.Step(0.02f);
+        GameObject turner = Host.Walkers().First(w => w.name == "AB(Clone)");
+        Do("wait 0.5");
+        Tap(turner);
+        Assert.True(turner.GetComponent<Rigidbody2D>().velocity.x > 0);
+        int turned = Host.Walkers().Count(w => w.GetComponent<Rigidbody2D>().velocity.x > 0);
+        Do("wait 1");
+        Assert.Equal(5 - turned, Gauge);
+        Assert.True(Shown("UnTabomRewardRight", "-1"));
+        Do("wait 0.5");
+        Assert.True(Pooled(turner));
+    }
+
+    [Fact]
     public void AFullGaugeClearsTheDayPaysMedalsAndClearsTheStreet()
     {
         NewGame();
@@ -286,7 +304,7 @@ public class PasserbyTests : GameTest
     public void AutoAttackPointsAtMostTwoNewWalkersAndKillsThem()
     {
         NewGame();
-        Do("click JewelSkillManager startJewelSkillIndexOf 3");
+        Do("click SkillButton3 startJewelSkillIndexOf 3");
         for (int i = 0; i < 100; i++)
         {
             Engine.Step(0.02f);

@@ -13,7 +13,7 @@ public class SaveTests : GameTest
         StartOnDay(3);
         StageManager.InsStageManager.clearStageFromOtherScript();
         Do("wait 13", "click ShowNewWalkerManager closeShowWalkerSet", "click ButtonManager tmpShowMeTheMoney", "click ButtonManager tmpShowMeTheGP");
-        Do("click ButtonManager setScrollView MemberTab", "click Hero upgradeTenDPC", "click ButtonManager slipScrollView");
+        Do("click ButtonManager setScrollView MemberTab", "click Hero enableTenHundButton", "click MultipleTenButton upgradeTenDPC", "click ButtonManager slipScrollView");
         InsItem.ItemIns.upgradeItem(InsItem.ItemIns.iItemList[10]);
         InsAutoGetMoney.AutoGetMoneyIns.upgradeSkill(InsAutoGetMoney.AutoGetMoneyIns.aAutoGetMList[0]);
         Do("quit");

@@ -26,11 +26,11 @@ public class UpgradeTests : GameTest
         Assert.Equal("LV. 2", Get<HeroContentManager>("Hero").LV.text);
         Assert.Equal("11", Get<HeroContentManager>("Hero").Stat.text);
 
-        Do("click Hero upgradeTenDPC");
+        Do("click Hero enableTenHundButton", "click MultipleTenButton upgradeTenDPC");
         Assert.Equal(12, InsCommon.Ins.lLv);
-        Do("click Hero upgradeHundDPC", "click Hero upgradeHundDPC", "click Hero upgradeHundDPC");
+        Do("click MultipleHundButton upgradeHundDPC", "click MultipleHundButton upgradeHundDPC", "click MultipleHundButton upgradeHundDPC");
         Assert.False(InsMemberSkill.MemberSkill.getIsSkillEnable(0));
-        Do("click Hero upgradeHundDPC");
+        Do("click MultipleHundButton upgradeHundDPC");
         Assert.Equal(412, InsCommon.Ins.lLv);
         Assert.True(InsMemberSkill.MemberSkill.getIsSkillEnable(0));
         Assert.Equal(1, InsMemberSkill.MemberSkill.aGetNextMemberSkillIndex);
@@ -86,14 +86,14 @@ public class UpgradeTests : GameTest
         NewGame();
         Do("click ButtonManager tmpShowMeTheMoney", "click ButtonManager setScrollView MemberTab");
         Assert.Equal("MemberContent(Clone)#0 is locked", Host.Do("click MemberContent(Clone)#0 clickButton"));
-        Do("click Hero upgradeHundDPC", "click Hero upgradeHundDPC", "click Hero upgradeHundDPC", "click Hero upgradeHundDPC", "click ButtonManager slipScrollView");
+        Do("click Hero enableTenHundButton", "click MultipleHundButton upgradeHundDPC", "click MultipleHundButton upgradeHundDPC", "click MultipleHundButton upgradeHundDPC", "click MultipleHundButton upgradeHundDPC", "wait 2.1");
         CommonMemberSkill member = InsMemberSkill.MemberSkill.aGetSkillList[0];
         long gold = InsCommon.Ins.gGold;
         Do("click MemberContent(Clone)#0 clickButton");
         Assert.Equal(gold - 1000, InsCommon.Ins.gGold);
         Assert.Equal(2, member.aLV);
         Assert.Equal(5.1f, member.aContinuousTimeForSkill, 3);
-        Do("click MemberContent(Clone)#0 clickMultiTen", "click MemberContent(Clone)#0 clickMultiHund");
+        Do("click MemberContent(Clone)#0 enableTenHundButton", "click MultipleTenButton clickMultiTen", "click MultipleHundButton clickMultiHund");
         Assert.Equal(112, member.aLV);
         Assert.Equal("MemberContent(Clone)#1 is locked", Host.Do("click MemberContent(Clone)#1 clickButton"));
     }
@@ -109,14 +109,14 @@ public class SkillTests : GameTest
     [Fact]
     public void TheTouchBoxSkillWidensTapsForItsTimeThenCoolsDown()
     {
-        NewGame();
-        Do("click MemberSkillManager startSkillTouchbox");
+        StartOnDay(1, 4);
+        Do("click MemberSkillButton0 startSkillTouchbox");
         Assert.Equal(0.95f * 2, SpawnManager.InsSpawnManager.setScale().x, 3);
         Do("wait 6.5");
         Assert.Equal(0.95f, SpawnManager.InsSpawnManager.setScale().x, 3);
         Assert.False(SkillButton(0).interactable);
         Assert.NotEqual("", MemberSkillManager.InsMemberSkillButton.MemberSkillCoolTimeTextList[0].text);
-        Do("click MemberSkillManager startSkillTouchbox");
+        Assert.Equal("MemberSkillButton0 is not interactable", Host.Do("click MemberSkillButton0 startSkillTouchbox"));
         Assert.Equal(0.95f, SpawnManager.InsSpawnManager.setScale().x, 3);
         Do("wait 20.5");
         Assert.True(SkillButton(0).interactable);
@@ -125,12 +125,12 @@ public class SkillTests : GameTest
     [Fact]
     public void TheSpeedSkillSlowsTheWalkersItTouchesAndGivesTheirSpeedBack()
     {
-        NewGame();
+        StartOnDay(1, 4);
         People walker = Host.Walkers().First().GetComponent<People>();
         float speed = walker.GetComponent<Rigidbody2D>().velocity.x;
-        Do("click MemberSkillManager startSKillSpeed", "wait 0.1");
+        Do("click MemberSkillButton1 startSKillSpeed", "wait 0.1");
         Assert.Equal(speed * 0.5f, walker.GetComponent<Rigidbody2D>().velocity.x, 3);
-        Do("click MemberSkillManager startSKillSpeed", "wait 5");
+        Do("click MemberSkillButton1 startSKillSpeed", "wait 5");
         Assert.Null(Host.Find("SpeedSkillBox"));
         Assert.Equal(speed, walker.GetComponent<Rigidbody2D>().velocity.x, 3);
     }
@@ -138,8 +138,8 @@ public class SkillTests : GameTest
     [Fact]
     public void TheMineHitsTheWalkersThatStepOnItAndIsGoneAfterItsTime()
     {
-        NewGame();
-        Do("click MemberSkillManager startSkillMine");
+        StartOnDay(1, 4);
+        Do("click MemberSkillButton2 startSkillMine");
         GameObject mine = Host.Find("MineSkillBox(Clone)");
         People walker = PoolingSystem.Instance.InstantiateAPS("AA").GetComponent<People>();
         walker.setWalkerType("Boss01");
@@ -154,8 +154,8 @@ public class SkillTests : GameTest
     [Fact]
     public void TheStunSkillStopsTheWalkersThenLetsThemGo()
     {
-        NewGame();
-        Do("click MemberSkillManager startSkillStun", "wait 0.1");
+        StartOnDay(1, 4);
+        Do("click MemberSkillButton3 startSkillStun", "wait 0.1");
         Assert.All(Host.Walkers(), w => Assert.Equal(0, w.GetComponent<Rigidbody2D>().velocity.x));
         Do("wait 4");
         Assert.Null(Host.Find("StunBox"));
@@ -167,26 +167,40 @@ public class SkillTests : GameTest
     {
         NewGame();
         Do("click ButtonManager tmpShowMeTheMoney", "click ButtonManager setScrollView AbilityTab");
-        Do("click ButtonManager upgradeHeroSkill 0");
+        Do("click HeroSkill0 upgradeHeroSkill 0");
         Assert.Equal(500000000 - 15, InsCommon.Ins.gGold);
         Assert.Equal(2, InsHeroSkill.HeroSkill.getSkillLevel(0));
         Assert.Equal(6f, InsHeroSkill.HeroSkill.getSkillStat(0));
         Assert.Equal("LV. 2", Get<AbilityContentManager>("HeroSkill0").LV.text);
-        Assert.False(InsHeroSkill.HeroSkill.getIsSkillEnable(1));
-        for (int i = 0; i < 8; i++) Do("click ButtonManager upgradeHeroSkill 0");
-        Assert.True(InsHeroSkill.HeroSkill.getIsSkillEnable(1));
+        for (int i = 0; i < 7; i++) Do("click HeroSkill0 upgradeHeroSkill 0");
+        Assert.Equal("HeroSkill1 is not interactable", Host.Do("click HeroSkill1 upgradeHeroSkill 1"));
+        Do("click HeroSkill0 upgradeHeroSkill 0", "click HeroSkill1 upgradeHeroSkill 1");
+        Assert.Equal(2, InsHeroSkill.HeroSkill.getSkillLevel(1));
+    }
+
+    [Fact]
+    public void AButtonThePlayerCannotUseRefusesThePress()
+    {
+        NewGame();
+        Assert.Equal("MemberSkillButton0 is not interactable", Host.Do("click MemberSkillButton0 startSkillTouchbox"));
+        Assert.Equal(0.95f, SpawnManager.InsSpawnManager.setScale().x, 3);
+        InsCommon.Ins.gGold = 145;
+        Do("click ButtonManager setScrollView MemberTab", "click Hero enableTenHundButton");
+        Assert.Equal("MultipleTenButton is not interactable", Host.Do("click MultipleTenButton upgradeTenDPC"));
+        Assert.Equal(1, InsCommon.Ins.lLv);
+        Assert.Equal(145, InsCommon.Ins.gGold);
     }
 
     [Fact]
     public void AJewelSkillCostsAJewelAndTurnsItselfOff()
     {
         NewGame();
-        Do("click JewelSkillManager startJewelSkillIndexOf 0");
+        Do("click SkillButton0 startJewelSkillIndexOf 0");
         Assert.Equal(4, InsCommon.Ins.jJewel);
         People walker = Host.Walkers().First(w => w.transform.position.x < -23).GetComponent<People>();
         Tap(walker.gameObject);
         Assert.True(walker.CurrentHealth <= walker.CurrentMaxHealth - 20);
-        Do("click JewelSkillManager startJewelSkillIndexOf 1");
+        Do("click SkillButton1 startJewelSkillIndexOf 1");
         Assert.Equal(0.95f * 4, SpawnManager.InsSpawnManager.setScale().x, 3);
         Do("wait 15.5");
         Assert.False(InsJewelSkilll.JewelSkill.getIsSkillEnable(0));
@@ -198,7 +212,7 @@ public class SkillTests : GameTest
         Assert.NotNull(Host.Find("JewelGetPopUp"));
 
         InsCommon.Ins.jJewel = 0;
-        Do("click JewelSkillManager startJewelSkillIndexOf 3");
+        Do("click SkillButton3 startJewelSkillIndexOf 3");
         Assert.False(InsJewelSkilll.JewelSkill.getIsSkillEnable(3));
     }
 }
@@ -224,7 +238,7 @@ public class IncomeTests : GameTest
         Assert.Equal(3, row.aBaseReward);
         Assert.NotEqual("", Host.Do("click GetMoneyContent(Clone)#1 upgradeButtonClick"));
 
-        Do("click ButtonManager slipScrollView", "click JewelSkillManager startJewelSkillIndexOf 2", "wait 1");
+        Do("click ButtonManager slipScrollView", "click SkillButton2 startJewelSkillIndexOf 2", "wait 1");
         Assert.Equal("30골드 / 초", AutoGetMoneyManager.insAutoGetMoneyManager.CurrentTotalMoney.text);
     }
 
