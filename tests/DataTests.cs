@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Linq;
 using Newtonsoft.Json.Linq;
-using UnityEngine;
 using Xunit;
 
 public class DataTests : GameTest
@@ -33,43 +31,5 @@ public class DataTests : GameTest
             Assert.Equal((int)record["MaxLV"], member.aMaxLV);
             Assert.Equal((long)record["Cost"], member.aCostForUpgrade);
         }
-    }
-
-    [Fact]
-    public void SpawningPicksOnlyTheDaysWalkersOrItsBoss()
-    {
-        Do("wait 2");
-        StageManager.InsStageManager.updateStageData(13);
-        string kinds = (string)File["13"]["MonsterNum"];
-        var picked = Enumerable.Range(0, 300).Select(i => SpawnManager.InsSpawnManager.selectWalkerType()).Distinct().OrderBy(k => k);
-        Assert.Equal(Enumerable.Range(0, kinds.Length / 2).Select(i => kinds.Substring(2 * i, 2)).OrderBy(k => k), picked);
-
-        StageManager.InsStageManager.updateStageData(10);
-        Do("click ButtonManager slipScrollView", "click ShowNewWalkerManager closeShowWalkerSet", "wait 1");
-        Assert.Equal(new[] { "Boss01(Clone)" }, Host.Walkers().Select(w => w.name).Distinct());
-    }
-
-    [Fact]
-    public void AWalkerTakesItsHealthRewardAndPatternFromItsRecord()
-    {
-        Do("wait 2");
-        StageManager.InsStageManager.updateStageData(13);
-        People walker = PoolingSystem.Instance.InstantiateAPS("AD").GetComponent<People>();
-        walker.setWalkerType("AD");
-        JToken record = File["AD"];
-        Assert.Equal((long)record["HP"] + (long)File["13"]["AddPeopleMaxHealth"], walker.CurrentMaxHealth);
-        Assert.Equal((int)record["Pattern"], walker.WalkerPattern);
-        long gold = InsCommon.Ins.gGold;
-        walker.hitWalker(walker.CurrentMaxHealth, false);
-        Assert.Equal(gold + (long)record["Reward"], InsCommon.Ins.gGold);
-    }
-
-    [Fact]
-    public void TheDeveloperDictionaryListsTheThreeDevelopers()
-    {
-        NewGame();
-        Do("click ButtonManager setScrollView DeveloperDic");
-        var parts = Enumerable.Range(0, 3).Select(i => Get<TMPro.TextMeshProUGUI>("ContentName#" + i).text);
-        Assert.Equal(new[] { "Fennorio", "Evvetia", "Ralnerel" }.Select(k => (string)File[k]["Part"]), parts);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -60,6 +61,20 @@ public abstract class GameTest : IDisposable
         SaveAndLoadData.InsSaveLoad.saveAll();
         Host.Start();
         Do("wait 7");
+    }
+
+    // That Day cleared, then that many seconds on.
+    protected static void ClearDay(int day, int seconds)
+    {
+        StartOnDay(day);
+        StageManager.InsStageManager.clearStageFromOtherScript();
+        Do("wait " + seconds);
+    }
+
+    // A live walker well inside the street.
+    protected static People AWalker()
+    {
+        return Host.Walkers().Select(w => w.GetComponent<People>()).First(p => !p.isDiePeople() && p.transform.position.x < -23);
     }
 
     protected static void Tap(GameObject target)

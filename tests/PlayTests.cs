@@ -5,11 +5,6 @@ using Xunit;
 
 public class PlayTests : GameTest
 {
-    static People AWalker()
-    {
-        return Host.Walkers().Select(w => w.GetComponent<People>()).First(p => !p.isDiePeople() && p.transform.position.x < -23);
-    }
-
     static float Gauge { get { return StageManager.InsStageManager.StgGauge.value; } }
 
     [Fact]
@@ -39,6 +34,7 @@ public class PlayTests : GameTest
         long gold = InsCommon.Ins.gGold;
         float gauge = Gauge;
         long kills = InsAchievement.AchievementIns.aAchieveList[7].cCurrentAchievement;
+        Assert.Equal(20, walker.CurrentMaxHealth);
         Tap(walker.gameObject);
         Tap(walker.gameObject);
         Assert.True(walker.isDiePeople());
@@ -70,6 +66,7 @@ public class SpawnTests : GameTest
         Assert.All(Host.Walkers(), w => Assert.Contains(w.name.Substring(0, 2), new[] { "AB", "AC", "AD", "AE", "AF" }));
 
         People turner = Spawn("AB"), runner = Spawn("AC"), cloaker = Spawn("AD"), flipper = Spawn("AE"), zigzag = Spawn("AF");
+        Assert.Equal(22 + 54, turner.CurrentMaxHealth);
         float speed = runner.GetComponent<Rigidbody2D>().velocity.x;
         Assert.True(turner.GetComponent<Rigidbody2D>().velocity.x < 0 && speed < 0);
         turner.hitWalker(1, false);
@@ -93,6 +90,7 @@ public class SpawnTests : GameTest
     {
         StartOnDay(13);
         var counts = Enumerable.Range(0, 7000).Select(i => SpawnManager.InsSpawnManager.selectWalkerType()).GroupBy(k => k).ToDictionary(g => g.Key, g => g.Count());
+        Assert.Equal(new[] { "AA", "AB", "AC", "AD" }, counts.Keys.OrderBy(k => k));
         Assert.InRange(counts["AD"], 800, 1200);
         Assert.InRange(counts["AA"], 1800, 2200);
     }
@@ -235,9 +233,7 @@ public class DayTests : GameTest
     [Fact]
     public void AfterDayThreeHundredComesTheFreeDayAndTheFinalStory()
     {
-        StartOnDay(300);
-        StageManager.InsStageManager.clearStageFromOtherScript();
-        Do("wait 2");
+        ClearDay(300, 2);
         Assert.Equal(301, InsCommon.Ins.aCurrentStageNum);
         Assert.Equal("Free Day", StageManager.InsStageManager.BigStageNumberText.text);
         Assert.NotNull(Host.Find("StoryDetailBox(Clone)"));

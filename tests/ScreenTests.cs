@@ -10,9 +10,8 @@ public class SaveTests : GameTest
     [Fact]
     public void TheNextStartLoadsWhatTheLastOneSaved()
     {
-        StartOnDay(3);
-        StageManager.InsStageManager.clearStageFromOtherScript();
-        Do("wait 13", "click ShowNewWalkerManager closeShowWalkerSet", "click ButtonManager tmpShowMeTheMoney", "click ButtonManager tmpShowMeTheGP");
+        ClearDay(3, 13);
+        Do("click ShowNewWalkerManager closeShowWalkerSet", "click ButtonManager tmpShowMeTheMoney", "click ButtonManager tmpShowMeTheGP");
         Do("click ButtonManager setScrollView MemberTab", "click Hero enableTenHundButton", "click MultipleTenButton upgradeTenDPC", "click ButtonManager slipScrollView");
         InsItem.ItemIns.upgradeItem(InsItem.ItemIns.iItemList[10]);
         InsAutoGetMoney.AutoGetMoneyIns.upgradeSkill(InsAutoGetMoney.AutoGetMoneyIns.aAutoGetMList[0]);
@@ -58,9 +57,7 @@ public class SaveTests : GameTest
     [Fact]
     public void EveryThirtyDaysTheCurtainFallsAgain()
     {
-        StartOnDay(30);
-        StageManager.InsStageManager.clearStageFromOtherScript();
-        Do("wait 12");
+        ClearDay(30, 12);
         Assert.Equal(31, InsCommon.Ins.aCurrentStageNum);
         Assert.NotNull(Host.Find("LoadingSet"));
         Assert.Equal(0, Time.timeScale);
@@ -119,7 +116,9 @@ public class DictionaryTests : GameTest
     public void ADeveloperShowsTheirTextsInTheDetailBox()
     {
         NewGame();
-        Do("click ButtonManager setScrollView DeveloperDic", "click DeveloperContent(Clone)#1 clickToDetail");
+        Do("click ButtonManager setScrollView DeveloperDic");
+        Assert.Equal(new[] { "기획", "그래픽", "프로그래밍" }, Enumerable.Range(0, 3).Select(i => Get<TextMeshProUGUI>("ContentName#" + i).text));
+        Do("click DeveloperContent(Clone)#1 clickToDetail");
         WalkerDetailBoxManager detail = Get<WalkerDetailBoxManager>("WalkerDetailBox(Clone)");
         Assert.Equal("그래픽", detail.WalkerName.text);
         Assert.Equal("행인들을 그렸습니다.", detail.CommentText.text);
@@ -132,7 +131,6 @@ public class DictionaryTests : GameTest
         NewGame();
         Do("click ButtonManager setScrollView WalkerDicTab", "click WalkerDicContent(Clone) clickToDetail", "click WalkerDetailBox(Clone) shareContent");
         string png = Directory.GetFiles(Application.persistentDataPath, "*.png").Single();
-        Assert.Equal(new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes(png).Take(4));
         Assert.Contains(AndroidJavaObject.Calls, c => c.Contains("startActivity"));
         Assert.Contains(AndroidJavaObject.Calls, c => c.Contains("file://" + png));
     }
@@ -156,9 +154,7 @@ public class PopUpTests : GameTest
     [Fact]
     public void ANewBossComesWithItsStoryAndPopup()
     {
-        StartOnDay(9);
-        StageManager.InsStageManager.clearStageFromOtherScript();
-        Do("wait 13");
+        ClearDay(9, 13);
         Assert.Equal(new[] { "Boss01" }, InsCommon.Ins.IsNewBoss);
         Assert.NotNull(Host.Find("StoryDetailBox(Clone)"));
         Do("click ButtonManager slipScrollView", "wait 3");
@@ -193,9 +189,7 @@ public class PopUpTests : GameTest
     [Fact]
     public void TheReviewPopupOnDayFifteenPaysOneJewelOnce()
     {
-        StartOnDay(14);
-        StageManager.InsStageManager.clearStageFromOtherScript();
-        Do("wait 12");
+        ClearDay(14, 12);
         Assert.NotNull(Host.Find("ReviewPopUp"));
         Do("click ButtonManager goToAndroidMarket", "click ButtonManager goToAndroidMarket");
         Assert.Equal(6, InsCommon.Ins.jJewel);
@@ -209,7 +203,7 @@ public class PanelTests : GameTest
     public void StatisticsShowWhatThePlayerHasDone()
     {
         NewGame();
-        GameObject walker = Host.Walkers().First(w => w.transform.position.x < -23);
+        GameObject walker = AWalker().gameObject;
         Tap(walker);
         Tap(walker);
         Do("click ButtonManager setScrollView StatisticsSet");

@@ -5,11 +5,6 @@ using Xunit;
 
 public class UpgradeTests : GameTest
 {
-    static People AWalker()
-    {
-        return Host.Walkers().Select(w => w.GetComponent<People>()).First(p => !p.isDiePeople() && p.transform.position.x < -23);
-    }
-
     [Fact]
     public void DamagePerClickUpgradesForGoldAndLevelFourHundredBringsAMember()
     {
@@ -197,7 +192,7 @@ public class SkillTests : GameTest
         NewGame();
         Do("click SkillButton0 startJewelSkillIndexOf 0");
         Assert.Equal(4, InsCommon.Ins.jJewel);
-        People walker = Host.Walkers().First(w => w.transform.position.x < -23).GetComponent<People>();
+        People walker = AWalker();
         Tap(walker.gameObject);
         Assert.True(walker.CurrentHealth <= walker.CurrentMaxHealth - 20);
         Do("click SkillButton1 startJewelSkillIndexOf 1");
@@ -222,9 +217,8 @@ public class IncomeTests : GameTest
     [Fact]
     public void ANewWalkerKindOpensItsIncomeRowWhichPaysEverySecondAndLevelsUp()
     {
-        StartOnDay(3);
-        StageManager.InsStageManager.clearStageFromOtherScript();
-        Do("wait 13", "click ShowNewWalkerManager closeShowWalkerSet", "wait 1.5");
+        ClearDay(3, 13);
+        Do("click ShowNewWalkerManager closeShowWalkerSet", "wait 1.5");
         CommonAutoGetMoney row = InsAutoGetMoney.AutoGetMoneyIns.aAutoGetMList[0];
         Assert.Equal("AB", row.aName);
         Assert.True(row.aIsOpened);
@@ -245,9 +239,8 @@ public class IncomeTests : GameTest
     [Fact]
     public void EachOpenedWalkerKindHasAnAbilityRowToUpgrade()
     {
-        StartOnDay(3);
-        StageManager.InsStageManager.clearStageFromOtherScript();
-        Do("wait 13", "click ShowNewWalkerManager closeShowWalkerSet");
+        ClearDay(3, 13);
+        Do("click ShowNewWalkerManager closeShowWalkerSet");
         Do("click ButtonManager tmpShowMeTheMoney", "click ButtonManager setScrollView WalkerAbilityTab");
         Assert.Equal("1/100", Get<WalkerAbilityTabManager>("WalkerAbilityTab").SkillEAText.text);
         Assert.Equal("WalkerAbilityContent(Clone)#1 is locked", Host.Do("click WalkerAbilityContent(Clone)#1 upgradeAbility"));

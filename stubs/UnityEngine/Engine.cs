@@ -39,10 +39,9 @@ namespace UnityEngine
         {
             frameCount++;
             realtime += dt;
-            Time.deltaTime = dt * Time.timeScale;
-            time += Time.deltaTime;
+            time += dt * Time.timeScale;
             Input.BeginFrame();
-            Physics(Time.deltaTime);
+            Physics(dt * Time.timeScale);
             foreach (MonoBehaviour mb in Scripts())
             {
                 if (!mb.started && Runs(mb))

@@ -4,7 +4,6 @@ namespace UnityEngine
     public class Time
     {
         public static float timeScale { get; set; } = 1;
-        public static float deltaTime { get; internal set; }
 
         // Real time: it goes on at timeScale 0.
         public static float realtimeSinceStartup { get { return (float)Engine.realtime; } }
