@@ -26,12 +26,12 @@ public static class Host
         if (words.Length == 0) return "";
         switch (words[0])
         {
-            case "tap" when words.Length == 3:
-                Input.AddTouch(Number(words[1]), Number(words[2]));
+            case "tap" when words.Length == 3 && Number(words[1], out float x) && Number(words[2], out float y):
+                Input.AddTouch(x, y);
                 Engine.Run(3 * Frame, Frame);
                 return "";
-            case "wait" when words.Length == 2:
-                Engine.Run(Number(words[1]), Frame);
+            case "wait" when words.Length == 2 && Number(words[1], out float seconds):
+                Engine.Run(seconds, Frame);
                 return "";
             case "key" when words.Length == 2 && words[1] == "escape":
                 Input.ReleaseKey(KeyCode.Escape);
@@ -78,9 +78,9 @@ public static class Host
         return Engine.SceneObjects().FindAll(o => o.name == parts[0] && (o.activeInHierarchy || !activeOnly)).ElementAtOrDefault(n);
     }
 
-    static float Number(string word)
+    static bool Number(string word, out float number)
     {
-        return float.Parse(word, CultureInfo.InvariantCulture);
+        return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
     }
 
     public static List<GameObject> Walkers()

@@ -12,6 +12,8 @@ public class StartTests : GameTest
         Assert.Equal(1, InsCommon.Ins.aCurrentStageNum);
         Assert.Equal(0, InsCommon.Ins.gGold);
         Assert.Equal(5, InsCommon.Ins.jJewel);
+        Assert.Equal("unknown command: tap a 1", Host.Do("tap a 1"));
+        Assert.Equal("unknown command: wait x", Host.Do("wait x"));
 
         NewGame();
         var before = Host.Walkers().ToDictionary(w => w, w => w.transform.position.x);
