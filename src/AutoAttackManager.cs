@@ -11,6 +11,7 @@ public class AutoAttackManager : MonoBehaviour
     long AutoAttackPower;
     bool IsAutoAttack = true;
     float AttackSpeed = 0.05f;
+    GameObject AttackTarget;
 
     void Awake()
     {
@@ -44,7 +45,7 @@ public class AutoAttackManager : MonoBehaviour
 
     public void startAutoAttack(GameObject item)
     {
-
+        AttackTarget = item;
         StartCoroutine("attackWalker", item);
 
     }
@@ -60,7 +61,7 @@ public class AutoAttackManager : MonoBehaviour
         StopCoroutine("attackWalker");
         IsAutoAttack = false;
 
-        StartCoroutine("attackWalker");
+        StartCoroutine("attackWalker", AttackTarget);
         IsAutoAttack = true;
 
     }
@@ -72,7 +73,7 @@ public class AutoAttackManager : MonoBehaviour
             long AttackDamage = AutoAttackPower;
             float TMPAttackSpeed = AttackSpeed;
 
-            if (ButtonManager.IsOnScroll)
+            while (ButtonManager.IsOnScroll)
             {
                 yield return 0;
             }
@@ -97,11 +98,12 @@ public class AutoAttackManager : MonoBehaviour
     {
         if (!IsAutoAttack)
         {
-            setIsAutoAttack(true);
+            updateAutoAttack();
         }
         else if (IsAutoAttack)
         {
             stopAutoAttack();
+            setIsAutoAttack(false);
         }
 
     }

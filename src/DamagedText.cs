@@ -25,6 +25,7 @@ public class DamagedText : MonoBehaviour {
         gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector3(TextCurrSpeed.x * 25, 0, 0));
         gameObject.GetComponent<SpriteRenderer>().sortingOrder = 500;
         gameObject.transform.GetChild(0).GetComponent<MeshRenderer>().sortingOrder = 1005;
+        StopCoroutine("delayedDie");
         StartCoroutine("delayedDie");
     }
 

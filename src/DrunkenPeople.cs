@@ -73,14 +73,6 @@ public class DrunkenPeople : MonoBehaviour
         DefaultHealtbarScale = HealthBar.transform.localScale.x;
     }
 
-    void Start()
-    {
-        if (WalkerPattern == 3)
-        {
-            StartCoroutine("cloakingWalker");
-        }
-    }
-
     void OnEnable()
     {
         HealthBar.enabled = true;
@@ -114,6 +106,11 @@ public class DrunkenPeople : MonoBehaviour
         resetHealthBar();
 
         StartCoroutine("moveSwing");
+
+        if (WalkerPattern == 3)
+        {
+            StartCoroutine("cloakingWalker");
+        }
     }
 
     IEnumerator moveSwing()
@@ -287,6 +284,8 @@ public class DrunkenPeople : MonoBehaviour
         {
             return;
         }
+
+        IsDie = true;
 
         StopCoroutine("moveSwing");
 

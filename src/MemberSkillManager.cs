@@ -230,7 +230,7 @@ public class MemberSkillManager : MonoBehaviour
             string timeStr = string.Empty + TimeGoes.ToString("00.00");
             timeStr = timeStr.Replace(".", ":");
             MemberSkillCoolTimeTextList[Index].text = timeStr;
-            yield return new WaitForSeconds(0.017f);
+            yield return new WaitForSeconds(0.02f);
         }
         MemberSkillCoolTimeTextList[Index].text = string.Empty;
 

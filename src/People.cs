@@ -489,6 +489,8 @@ public class People : MonoBehaviour {
         {
             GetComponent<Rigidbody2D>().velocity = StunedSpeed;
             CurrSpeed = StunedSpeed;
+            SlowedSpeed = new Vector2(SlowedSpeed.x * -1, SlowedSpeed.y);
+            GetComponent<SpriteRenderer>().flipX = !GetComponent<SpriteRenderer>().flipX;
         }else if (IsMember2SpeedSKill)
         {
             SlowedSpeed = new Vector2(SlowedSpeed.x * -1, SlowedSpeed.y);

@@ -72,12 +72,11 @@ public class SkillButtonManager : MonoBehaviour
 
             if (Input.touchCount > 0)
             {
-                MineCount++;
-
                 for (int i = 0; i < Input.touchCount; i++)
                 {
                     if (Input.touches[i].phase == TouchPhase.Began)
                     {
+                        MineCount++;
                         Vector2 tempVec2 = Camera.main.ScreenToWorldPoint(Input.touches[i].position);
                         GameObject tempObject = Instantiate(MineBox, new Vector3(tempVec2.x, tempVec2.y, 10), Quaternion.identity);
                         
@@ -225,7 +224,7 @@ public class SkillButtonManager : MonoBehaviour
 
         float TempDamage = InsMemberSkill.MemberSkill.getSkillStat(3) + InsWalkerAbility.WalkerAbilityIns.getTypeOfWalkerAbility(13);
 
-        InsCommon.Ins.dDamagePerClick = Mathf.RoundToInt( OriginDamage * TempDamage );
+        InsCommon.Ins.dDamagePerClick = (long)Mathf.Round( OriginDamage * TempDamage );
 
         float ContinueTime = InsMemberSkill.MemberSkill.getSkillContinuousTime(3);
 
@@ -264,14 +263,14 @@ public class SkillButtonManager : MonoBehaviour
 
         for(float i = 0; i < SkillCooltime; i += 0.02f)
         {
-            TmpTime -= 1.0f * (0.2f / SkillCooltime);
+            TmpTime -= 0.02f;
 
             string timeStr = string.Empty + TmpTime.ToString("00.00");
             timeStr = timeStr.Replace(".", ":");
 
             CoolTimeText.text = timeStr;
 
-            yield return new WaitForSeconds(0.01f);
+            yield return new WaitForSeconds(0.02f);
         }
 
         CoolTimeText.text = string.Empty;

@@ -202,7 +202,7 @@ public class SpawnManager : MonoBehaviour
 		}
 
 
-		if(IsBoss == false)
+		if(IsBoss == false && StageData != null)
 		{
 			//출몰 보행자 종류
 			KindOfMonster = new string[StageData.MonsterNum.Length / 2];

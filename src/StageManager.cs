@@ -116,8 +116,7 @@ public class StageManager : MonoBehaviour
             DataManager.InsDataManager.setStageData(CurrentStage.ToString());
             StageData = DataManager.InsDataManager.getStageData();
             StgGauge.maxValue = 0;
-            StgGauge.maxValue = (float)Convert.ToInt32(StageData.ClearStageNum);
-            StageMaxValue = Convert.ToInt32(StageData.ClearStageNum);
+            StgGauge.maxValue = StageMaxValue;
             DefaultGaugeScale = 1.8f;
             CurrentGaugeScale = 0f;
             StageGauge.transform.localScale = new Vector2(CurrentGaugeScale, StageGauge.transform.localScale.y);

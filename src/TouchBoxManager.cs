@@ -83,7 +83,7 @@ public class TouchBoxManager : MonoBehaviour {
         }
         if(InsJewelSkilll.JewelSkill.getIsSkillEnable(0))
         {
-            TmpAttackPower = Mathf.RoundToInt(TmpAttackPower * InsJewelSkilll.JewelSkill.getSkillStat(0));
+            TmpAttackPower = (long)Mathf.Round(TmpAttackPower * InsJewelSkilll.JewelSkill.getSkillStat(0));
         }
     }
 

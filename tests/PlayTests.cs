@@ -83,6 +83,14 @@ public class SpawnTests : GameTest
             down |= zigzag.GetComponent<Rigidbody2D>().velocity.y < 0;
         }
         Assert.True(hidden && flipped && up && down);
+
+        People stunned = Spawn("AE");
+        stunned.setSkilledSpeed(0.5f);
+        stunned.setStun();
+        stunned.setFlip();
+        stunned.setUnSkilledStun();
+        Assert.True(stunned.GetComponent<Rigidbody2D>().velocity.x > 0);
+        Assert.False(stunned.GetComponent<SpriteRenderer>().flipX);
     }
 
     [Fact]
@@ -93,6 +101,9 @@ public class SpawnTests : GameTest
         Assert.Equal(new[] { "AA", "AB", "AC", "AD" }, counts.Keys.OrderBy(k => k));
         Assert.InRange(counts["AD"], 800, 1200);
         Assert.InRange(counts["AA"], 1800, 2200);
+
+        DataManager.InsDataManager.setStageData("0");
+        SpawnManager.InsSpawnManager.updateData();
     }
 
     [Fact]
@@ -265,6 +276,27 @@ public class PasserbyTests : GameTest
         for (int i = 0; i < 5 && !drunk.GetComponent<DrunkenPeople>().isDiePeople(); i++) Tap(drunk);
         Assert.True(drunk.GetComponent<DrunkenPeople>().isDiePeople());
         Assert.True(InsCommon.Ins.gGold > gold);
+
+        Do("wait 1.5");
+        drunk.GetComponent<DrunkenPeople>().WalkerPattern = 3;
+        drunk = PoolingSystem.Instance.InstantiateAPS("DrunkenPeople");
+        bool hidden = false;
+        for (int i = 0; i < 100; i++, Engine.Step(0.02f)) hidden |= !drunk.GetComponent<SpriteRenderer>().enabled;
+        Assert.True(hidden);
+    }
+
+    [Fact]
+    public void TheDaysEndClearsADrunkThatNoLongerTakesHits()
+    {
+        NewGame();
+        Do("wait 8.5");
+        DrunkenPeople drunk = Host.Find("DrunkenPeople(Clone)").GetComponent<DrunkenPeople>();
+        StageManager.InsStageManager.increaseGauge(10);
+        Do("wait 0.3");
+        Assert.True(drunk.isDiePeople());
+        long gold = InsCommon.Ins.gGold;
+        for (int i = 0; i < 5; i++) drunk.hitWalker();
+        Assert.Equal(gold, InsCommon.Ins.gGold);
     }
 
     [Fact]
@@ -308,5 +340,23 @@ public class PasserbyTests : GameTest
         }
         Assert.True(InsCommon.Ins.aTotalKillWalker > 0);
         Assert.Contains(Engine.SceneObjects(), o => o.name == "AutoAttackPointer(Clone)");
+
+        var seen = Engine.SceneObjects().Where(o => o.name == "AutoAttackPointer(Clone)").ToList();
+        AutoAttackManager auto;
+        while ((auto = Engine.SceneObjects().Where(o => o.name == "AutoAttackPointer(Clone)" && !seen.Contains(o)).Select(o => o.GetComponent<AutoAttackManager>()).FirstOrDefault()) == null) Engine.Step(0.02f);
+        People walker = auto.transform.parent.GetComponent<People>();
+        walker.CurrentHealth = 1000000;
+        long Hits()
+        {
+            long health = walker.CurrentHealth;
+            Do("wait 0.2");
+            return health - walker.CurrentHealth;
+        }
+        auto.updateAutoAttack();
+        Assert.True(Hits() > 0);
+        auto.tmpButtonclick();
+        Assert.Equal(0, Hits());
+        auto.tmpButtonclick();
+        Assert.True(Hits() > 0);
     }
 }

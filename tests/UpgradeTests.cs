@@ -56,6 +56,13 @@ public class UpgradeTests : GameTest
         StageManager.InsStageManager.increaseGauge(10);
         Do("wait 2");
         Assert.Equal(8 + 3 + 1, InsCommon.Ins.gGP);
+
+        InsItem.ItemIns.upgradeItem(InsItem.ItemIns.iItemList[13]);
+        SaveAndLoadData.InsSaveLoad.saveAll();
+        Host.Start();
+        Do("wait 7");
+        Assert.Equal(11, StageManager.InsStageManager.StgGauge.maxValue);
+        Assert.Equal("0/11", StageManager.InsStageManager.GaugeHPText.text);
     }
 
     [Fact]
@@ -195,6 +202,11 @@ public class SkillTests : GameTest
         People walker = AWalker();
         Tap(walker.gameObject);
         Assert.True(walker.CurrentHealth <= walker.CurrentMaxHealth - 20);
+        InsCommon.Ins.dDamagePerClick = 3000000000;
+        walker = AWalker();
+        Tap(walker.gameObject);
+        Assert.Equal(walker.CurrentMaxHealth - 6000000000, walker.CurrentHealth);
+        InsCommon.Ins.dDamagePerClick = 10;
         Do("click SkillButton1 startJewelSkillIndexOf 1");
         Assert.Equal(0.95f * 4, SpawnManager.InsSpawnManager.setScale().x, 3);
         Do("wait 15.5");
