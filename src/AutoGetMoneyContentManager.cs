@@ -35,7 +35,7 @@ public class AutoGetMoneyContentManager : MonoBehaviour {
         LV.text = "Lv." + Input.aLV;
         MaxLV.text = "Max " + Input.aMaxLV;
 
-        TakeTime.text = Input.aTakedTime.ToString("00:00:00");
+        TakeTime.text = System.TimeSpan.FromSeconds(Input.aTakedTime).ToString(@"hh\:mm\:ss");
         TmpTicTocTime = ContentSkill.aTakedTime;
 
         CurrentReward.text = Input.aBaseReward.ToString() + " / 초";

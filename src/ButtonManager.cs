@@ -66,6 +66,7 @@ public class ButtonManager : MonoBehaviour {
             input.SetActive(false);
             IsOnScroll = false;
             Time.timeScale = 1;
+            IsSomeScrollviewOpen = false;
         }
         else
         {

@@ -75,8 +75,6 @@ public class InsAutoGetMoney : CommonAutoGetMoney
 
             string ProductName = Producdtname1.ToString() + Producdtname2.ToString();
 
-            OpenedContentNameList.Add(ProductName);
-
             string Iname = "Money" + Producdtname1 +Producdtname2 ;
             DataManager.InsDataManager.setAutoMoneyData(Iname);
 
@@ -94,16 +92,16 @@ public class InsAutoGetMoney : CommonAutoGetMoney
                 int Iw_UnlockNum = Idt.UnLockStageNum;
 
                 CommonAutoGetMoney tmp = new CommonAutoGetMoney(Iw_name, Iw_baseReward, Iw_IncreaseReward, Iw_TakeTimeRate, Iw_UpgradeCost, Iw_IncreaseCost, 1, Iw_MaxLV, Iw_UnlockNum);
+                OpenedContentNameList.Add(ProductName);
                 AutoGetMList.Add(tmp);
                 AutoGetMoneyManager.insAutoGetMoneyManager.createGetMContent(tmp);
+            }
 
-                SecondAlpha++;
-                if (this.SecondAlpha > (int)'Z')
-                {
-                    this.FirstAlpha++;
-                    this.SecondAlpha = (int)'A';
-                }
-
+            SecondAlpha++;
+            if (this.SecondAlpha > (int)'Z')
+            {
+                this.FirstAlpha++;
+                this.SecondAlpha = (int)'A';
             }
 
 

@@ -185,7 +185,7 @@ public class InsCommon
 
         for (int i = FactorDamagePerClickLevel; i < FactorDamagePerClickLevel + Input; i++)
         {
-            if (UpgradeLevel % NextAddMoneyPlusLV == 0)
+            if (UpgradeLevel % NextAddMoneyPlusLV == 0 && UpgradeLevel != FactorDamagePerClickLevel)
             {
                 Add = Add + AddMoneyPlus;
             }

@@ -70,6 +70,9 @@ public class JewelSkillContentManager : MonoBehaviour {
 	//버튼 비활성화
 	public void disableButton()
 	{
+		if (LockSet.activeSelf) {
+			LockSet.SetActive (false);
+		}
 		UpgradeButton.GetComponent<Button> ().interactable = false;
 	}
 

@@ -173,13 +173,13 @@ public class MemberContentManager : MonoBehaviour {
 		long temppp = ContentSkill.aCostForUpgrade;
 		long tmp = temppp;
 
-		for (int i = 0; i < 9; i++) {
+		for (int i = 1; i < 10; i++) {
 			tmp += (long)(temppp * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, i));
 		}
 		if (InsCommon.Ins.checkMoney (-tmp)) {
 			InsCommon.Ins.changeMoney (-tmp);
 			ContentSkill.aContinuousTimeForSkill += ContentSkill.aUpgradeRateOfSkill * 10;
-			ContentSkill.aCostForUpgrade = (long)(ContentSkill.aCostForUpgrade * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, 9));
+			ContentSkill.aCostForUpgrade = (long)(ContentSkill.aCostForUpgrade * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, 10));
 			ContentSkill.aLV = ContentSkill.aLV + 10;
 			setUpgradeContent();
 			MemberTabManager.InsMemberTab.checkEveryContentCanUpgradeOrNot ();
@@ -197,13 +197,13 @@ public class MemberContentManager : MonoBehaviour {
 		long ttmp = ContentSkill.aCostForUpgrade;
 		long mp = ttmp;
 
-		for (int i = 0; i < 99; i++) {
+		for (int i = 1; i < 100; i++) {
 			mp += (long)(ttmp * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, i));
 		}
 		if (InsCommon.Ins.checkMoney (-mp)) {
 			InsCommon.Ins.changeMoney (-mp);
 			ContentSkill.aContinuousTimeForSkill += ContentSkill.aUpgradeRateOfSkill * 100;
-			ContentSkill.aCostForUpgrade = (long)(ContentSkill.aCostForUpgrade * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, 99));
+			ContentSkill.aCostForUpgrade = (long)(ContentSkill.aCostForUpgrade * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, 100));
 			ContentSkill.aLV = ContentSkill.aLV + 100;
 			setUpgradeContent();
 			MemberTabManager.InsMemberTab.checkEveryContentCanUpgradeOrNot ();
@@ -218,8 +218,8 @@ public class MemberContentManager : MonoBehaviour {
 		long TmpCost = ContentSkill.aCostForUpgrade;
 		long TenSum = TmpCost;
 		long HundSum = TmpCost;
-		for (int i = 0; i < 99; i++) {
-			if (i < 9) {
+		for (int i = 1; i < 100; i++) {
+			if (i < 10) {
 				TenSum += (long)(TmpCost * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, i));
 			}
 			HundSum += (long)(TmpCost * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, i));

@@ -8,7 +8,7 @@ public class QASetManager : MonoBehaviour
     public UnityEngine.UI.InputField UserComment;
     public UnityEngine.GameObject SuccessText;
 
-    private void OnEable()
+    private void OnEnable()
     {
         SuccessText.SetActive(false);
     }

@@ -130,8 +130,14 @@ public class SaveAndLoadData : MonoBehaviour {
             BinaryFormatter bf = new BinaryFormatter();
             FileStream file = File.Open(Application.persistentDataPath + "/savedGames.gd", FileMode.Open);
             InsSaveData.SaveData = new InsSaveData();
-            InsSaveData.SaveData = (InsSaveData)bf.Deserialize(file);
-            file.Close();
+            try
+            {
+                InsSaveData.SaveData = (InsSaveData)bf.Deserialize(file);
+            }
+            finally
+            {
+                file.Close();
+            }
             InsCommon.Ins = InsSaveData.SaveData.SaveCommon;
 
             //아이템 인스턴스 등록

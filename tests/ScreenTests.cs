@@ -27,6 +27,15 @@ public class SaveTests : GameTest
         Assert.True(InsItem.ItemIns.getItemPatternEnable(11));
         Assert.Equal(2, InsAutoGetMoney.AutoGetMoneyIns.aAutoGetMList[0].aLV);
         Assert.True(InsAutoGetMoney.AutoGetMoneyIns.aAutoGetMList[0].aIsOpened);
+
+        // a save that can't be read starts a new game, which saves over it
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "savedGames.gd"), "not a save");
+        Host.Start();
+        Do("wait 2");
+        Assert.IsType<System.Runtime.Serialization.SerializationException>(Engine.Errors.Single());
+        Engine.Errors.Clear();
+        Assert.Equal(1, InsCommon.Ins.aCurrentStageNum);
+        SaveAndLoadData.InsSaveLoad.saveAll();
     }
 
     [Fact]
@@ -133,6 +142,7 @@ public class DictionaryTests : GameTest
         string png = Directory.GetFiles(Application.persistentDataPath, "*.png").Single();
         Assert.Contains(AndroidJavaObject.Calls, c => c.Contains("startActivity"));
         Assert.Contains(AndroidJavaObject.Calls, c => c.Contains("file://" + png));
+        Assert.Contains(AndroidJavaObject.Calls, c => c.EndsWith("setType(image/png)"));
     }
 }
 

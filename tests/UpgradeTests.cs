@@ -32,6 +32,12 @@ public class UpgradeTests : GameTest
         Assert.Equal(1, InsAchievement.AchievementIns.aAchieveList[2].cCurrentAchievement);
         Assert.NotNull(Host.Find("StoryDetailBox(Clone)"));
         Assert.True(MemberSkillManager.InsMemberSkillButton.MemberSkillButtonList[0].interactable);
+
+        for (int i = 0; i < 88; i++) Do("click Hero upgradeDPC");
+        Assert.Equal(500, InsCommon.Ins.lLv);
+        long ten = InsCommon.Ins.calculateTotalCostForDPCUpgrade(10), gold = InsCommon.Ins.gGold;
+        Do("click Hero enableTenHundButton", "click MultipleTenButton upgradeTenDPC");
+        Assert.Equal(ten, gold - InsCommon.Ins.gGold);
     }
 
     [Fact]
@@ -95,7 +101,18 @@ public class UpgradeTests : GameTest
         Assert.Equal(gold - 1000, InsCommon.Ins.gGold);
         Assert.Equal(2, member.aLV);
         Assert.Equal(5.1f, member.aContinuousTimeForSkill, 3);
-        Do("click MemberContent(Clone)#0 enableTenHundButton", "click MultipleTenButton clickMultiTen", "click MultipleHundButton clickMultiHund");
+        // ten or a hundred at once cost what as many single upgrades would, and leave the next one as dear
+        void Many(string click, int times)
+        {
+            long paid = 0, cost = member.aCostForUpgrade, before = InsCommon.Ins.gGold;
+            for (int i = 0; i < times; i++, cost = (long)(cost * (1.0f + member.aAdditionalRateOfCost))) paid += cost;
+            Do(click);
+            Assert.InRange(before - InsCommon.Ins.gGold, paid * 99 / 100, paid * 101 / 100);
+            Assert.InRange(member.aCostForUpgrade, cost * 99 / 100, cost * 101 / 100);
+        }
+        Do("click MemberContent(Clone)#0 enableTenHundButton");
+        Many("click MultipleTenButton clickMultiTen", 10);
+        Many("click MultipleHundButton clickMultiHund", 100);
         Assert.Equal(112, member.aLV);
         Assert.Equal("MemberContent(Clone)#1 is locked", Host.Do("click MemberContent(Clone)#1 clickButton"));
     }

@@ -272,7 +272,11 @@ namespace UnityEngine
                 c.destroyed = true;
                 return;
             }
-            GameObject go = (GameObject)o;
+            if (!(o is GameObject go))
+            {
+                o.destroyed = true;
+                return;
+            }
             List<GameObject> tree = Subtree(go);
             List<GameObject> before = tree.FindAll(x => x.activeInHierarchy);
             go.transform.Attach(null);
