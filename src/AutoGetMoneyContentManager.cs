@@ -49,9 +49,9 @@ public class AutoGetMoneyContentManager : MonoBehaviour {
     {
         WalkerPath = "6.Prefeb/WalkerPrefeb/" + WalkerPath;
         GameObject sIcon = Resources.Load(WalkerPath, typeof(GameObject)) as GameObject;
-        string tmpi = sIcon.GetComponent<SpriteRenderer>().sprite.name;
-        tmpi = tmpi.Substring(0, 3);
-        Icon.sprite = Resources.Load("5.Image/WalkerImage/" + tmpi, typeof(Sprite)) as Sprite;
+        string IconName = sIcon.GetComponent<SpriteRenderer>().sprite.name;
+        IconName = IconName.Substring(0, 3);
+        Icon.sprite = Resources.Load("5.Image/WalkerImage/" + IconName, typeof(Sprite)) as Sprite;
 
     }
 

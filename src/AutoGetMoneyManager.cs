@@ -183,12 +183,12 @@ public class AutoGetMoneyManager : MonoBehaviour
             CurrentTotalMoney.text = InsCommon.Ins.changeBigNumToChar(TmpAutoGetM).ToString() + "골드 / 초";
             ContentEAText.text = EnableContentEA + " / 89";
 
-            ccc();
+            checkAchievePoint();
 
             StopCoroutine(waitForRealSec(IncreaseTime));
         }
     }
-    public void ccc()
+    public void checkAchievePoint()
     {
         for( int i  =0; i < InsAchievement.AchievementIns.aAchieveList.Count; i++ )
         {

@@ -99,7 +99,7 @@ public class DataManager
         return getData<GDEMemberData>(Key);
     }
 
-    public GDEDeveloperCommentData setgetDevelopeDAta(string Key)
+    public GDEDeveloperCommentData setGetDeveloperData(string Key)
     {
         return getData<GDEDeveloperCommentData>(Key);
     }

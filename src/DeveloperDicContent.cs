@@ -29,13 +29,13 @@ public class DeveloperDicContent : MonoBehaviour
 
     public void clickToDetail()
     {
-        GameObject mDetailRevolWalkerBox = Instantiate(DetailWalkerBox, DetailWalkerBox.transform.localPosition, Quaternion.identity) as GameObject;
-        mDetailRevolWalkerBox.transform.parent = this.transform.parent.gameObject.transform.parent.gameObject.transform.parent.gameObject.transform.parent.gameObject.transform.parent;
-        mDetailRevolWalkerBox.transform.SetAsLastSibling();
-        mDetailRevolWalkerBox.transform.localPosition = new Vector3(0, 0, 0);
-        mDetailRevolWalkerBox.transform.localScale = this.gameObject.transform.parent.gameObject.transform.localScale;
-        mDetailRevolWalkerBox.GetComponent<WalkerDetailBoxManager>().setDetailDeveloper(ContentData, IconPath);
-        ButtonManager.InsButtonManager.setDetailBox(mDetailRevolWalkerBox);
+        GameObject DetailBox = Instantiate(DetailWalkerBox, DetailWalkerBox.transform.localPosition, Quaternion.identity) as GameObject;
+        DetailBox.transform.parent = this.transform.parent.gameObject.transform.parent.gameObject.transform.parent.gameObject.transform.parent.gameObject.transform.parent;
+        DetailBox.transform.SetAsLastSibling();
+        DetailBox.transform.localPosition = new Vector3(0, 0, 0);
+        DetailBox.transform.localScale = this.gameObject.transform.parent.gameObject.transform.localScale;
+        DetailBox.GetComponent<WalkerDetailBoxManager>().setDetailDeveloper(ContentData, IconPath);
+        ButtonManager.InsButtonManager.setDetailBox(DetailBox);
         AudioController.Play("Click");
 
 

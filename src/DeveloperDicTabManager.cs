@@ -17,9 +17,9 @@ public class DeveloperDicTabManager : MonoBehaviour
         if (AtOnce < 1)
         {
             AtOnce++;
-            DataList.Add(DataManager.InsDataManager.setgetDevelopeDAta("Fennorio"));
-            DataList.Add(DataManager.InsDataManager.setgetDevelopeDAta("Evvetia"));
-            DataList.Add(DataManager.InsDataManager.setgetDevelopeDAta("Ralnerel"));
+            DataList.Add(DataManager.InsDataManager.setGetDeveloperData("Fennorio"));
+            DataList.Add(DataManager.InsDataManager.setGetDeveloperData("Evvetia"));
+            DataList.Add(DataManager.InsDataManager.setGetDeveloperData("Ralnerel"));
             ImagePath.Add("5.Image/DeveloperImage/Developer1");
             ImagePath.Add("5.Image/DeveloperImage/Developer2");
             ImagePath.Add("5.Image/DeveloperImage/Developer3");

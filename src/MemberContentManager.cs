@@ -170,14 +170,14 @@ public class MemberContentManager : MonoBehaviour {
 		StopAllCoroutines ();
 		StartCoroutine ("disableMultipleButton");
 
-		long temppp = ContentSkill.aCostForUpgrade;
-		long tmp = temppp;
+		long TmpCost = ContentSkill.aCostForUpgrade;
+		long TenSum = TmpCost;
 
 		for (int i = 1; i < 10; i++) {
-			tmp += (long)(temppp * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, i));
+			TenSum += (long)(TmpCost * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, i));
 		}
-		if (InsCommon.Ins.checkMoney (-tmp)) {
-			InsCommon.Ins.changeMoney (-tmp);
+		if (InsCommon.Ins.checkMoney (-TenSum)) {
+			InsCommon.Ins.changeMoney (-TenSum);
 			ContentSkill.aContinuousTimeForSkill += ContentSkill.aUpgradeRateOfSkill * 10;
 			ContentSkill.aCostForUpgrade = (long)(ContentSkill.aCostForUpgrade * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, 10));
 			ContentSkill.aLV = ContentSkill.aLV + 10;
@@ -194,14 +194,14 @@ public class MemberContentManager : MonoBehaviour {
 		StopAllCoroutines ();
 		StartCoroutine ("disableMultipleButton");
 
-		long ttmp = ContentSkill.aCostForUpgrade;
-		long mp = ttmp;
+		long TmpCost = ContentSkill.aCostForUpgrade;
+		long HundSum = TmpCost;
 
 		for (int i = 1; i < 100; i++) {
-			mp += (long)(ttmp * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, i));
+			HundSum += (long)(TmpCost * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, i));
 		}
-		if (InsCommon.Ins.checkMoney (-mp)) {
-			InsCommon.Ins.changeMoney (-mp);
+		if (InsCommon.Ins.checkMoney (-HundSum)) {
+			InsCommon.Ins.changeMoney (-HundSum);
 			ContentSkill.aContinuousTimeForSkill += ContentSkill.aUpgradeRateOfSkill * 100;
 			ContentSkill.aCostForUpgrade = (long)(ContentSkill.aCostForUpgrade * Mathf.Pow (1.0f + ContentSkill.aAdditionalRateOfCost, 100));
 			ContentSkill.aLV = ContentSkill.aLV + 100;

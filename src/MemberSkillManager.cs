@@ -141,14 +141,14 @@ public class MemberSkillManager : MonoBehaviour
             case 2:
                 float RandX = Random.Range(-28.5f, -23.4f);
                 float RandY = Random.Range(-2.2f, 2.6f);
-                GameObject Tmpp = Instantiate(MineSkillBox, new Vector3(RandX, RandY, 10f), Quaternion.identity) as GameObject;
+                GameObject TmpMineBox = Instantiate(MineSkillBox, new Vector3(RandX, RandY, 10f), Quaternion.identity) as GameObject;
                 float TmpMineScale = MineScale;
 
                 if (InsItem.ItemIns.getItemPatternEnable(8) == true)
                 {
                     TmpMineScale += TmpMineScale * InsItem.ItemIns.getItemStatOfPattern(8);
                 }
-                Tmpp.GetComponent<Transform>().localScale = new Vector3(TmpMineScale, TmpMineScale, 1);
+                TmpMineBox.GetComponent<Transform>().localScale = new Vector3(TmpMineScale, TmpMineScale, 1);
                 MineEA++;
                 yield return new WaitUntil(() => MineEA >= 1);
                 break;

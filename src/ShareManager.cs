@@ -55,7 +55,7 @@ public class ShareManager : MonoBehaviour
         GetComponent<GUITexture>().enabled = true;
     }
 
-    public void hiyo()
+    public void startShareScreenshot()
     {
 
         StartCoroutine("ShareScreenshot");

@@ -33,7 +33,7 @@ public class ShowNewWalkerManager : MonoBehaviour
     List<string> IsNewBoss = new List<string>();
     private bool IsCoroutineRunning = false;
     
-    string qwe = string.Empty;
+    string WalkerCommentText = string.Empty;
 
     public List<string> WalkerTypeList { get { return InsCommon.Ins.IsNewWalker; } }
     public List<string> BossTypeList { get { return InsCommon.Ins.IsNewBoss; } }
@@ -155,9 +155,9 @@ public class ShowNewWalkerManager : MonoBehaviour
         NewWalker.color = new Color (255/255f, 255/255f, 255/255f);
 
 
-        qwe = "\n" + WalkerCommentData.SimpleDescription + "\n\n" + WalkerCommentData.Comment;
+        WalkerCommentText = "\n" + WalkerCommentData.SimpleDescription + "\n\n" + WalkerCommentData.Comment;
 
-        TMtext.text = qwe;                    
+        TMtext.text = WalkerCommentText;                    
 
         TMtext.ForceMeshUpdate();
 
@@ -176,7 +176,7 @@ public class ShowNewWalkerManager : MonoBehaviour
             if(visibleCount >= totalVisibleCharacters)
             {
                 yield return new WaitForSeconds(1f);
-                TMtext.text = qwe;
+                TMtext.text = WalkerCommentText;
                 yield return new WaitForSeconds(1f);
             }
             
@@ -224,7 +224,7 @@ public class ShowNewWalkerManager : MonoBehaviour
         ShowNewWalkerSet.SetActive(false);
 
         TMtext.text = string.Empty;
-        qwe = string.Empty;
+        WalkerCommentText = string.Empty;
 
         AudioController.Play("Click");
     }

@@ -11,7 +11,7 @@ public class StoryDicDetailManager : MonoBehaviour
     public Button NextButton;
     public Button BackButton;
 
-    UnityEngine.Object[] ddd;
+    UnityEngine.Object[] StoryResources;
 
     List<Sprite> StoryImageList = new List<Sprite>();
     int CurrentImageIndex;
@@ -28,13 +28,13 @@ public class StoryDicDetailManager : MonoBehaviour
         CurrentImageIndex = 0;
         StoryImageList.Clear();
 
-        ddd = Resources.LoadAll(Input);
+        StoryResources = Resources.LoadAll(Input);
 
-        for (int i = 0; i < ddd.Length; i++)
+        for (int i = 0; i < StoryResources.Length; i++)
         {
-            if (ddd[i].GetType() == typeof(Sprite))
+            if (StoryResources[i].GetType() == typeof(Sprite))
             {
-                StoryImageList.Add(ddd[i] as Sprite);
+                StoryImageList.Add(StoryResources[i] as Sprite);
             }
         }
 

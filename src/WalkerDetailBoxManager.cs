@@ -108,6 +108,6 @@ public class WalkerDetailBoxManager : MonoBehaviour
 
     public void shareContent()
     {
-            ShareManager.InsShare.hiyo();
+            ShareManager.InsShare.startShareScreenshot();
     }
 }
