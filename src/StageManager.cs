@@ -98,8 +98,8 @@ public class StageManager : MonoBehaviour
         }
         
         
-        CurrentStage = (int)InsCommon.Ins.aCurrentStageNum;
-        ExStage = (int)InsCommon.Ins.aExStageNum;
+        CurrentStage = InsCommon.Ins.aCurrentStageNum;
+        ExStage = InsCommon.Ins.aExStageNum;
         updateStageData(CurrentStage);
         
         StageStartTime = DateTime.Now;
@@ -111,7 +111,7 @@ public class StageManager : MonoBehaviour
 
     void Start()
     {
-        if ((int) InsCommon.Ins.aCurrentStageNum < 301)
+        if (InsCommon.Ins.aCurrentStageNum < 301)
         {
             DataManager.InsDataManager.setStageData(CurrentStage.ToString());
             StageData = DataManager.InsDataManager.getStageData();

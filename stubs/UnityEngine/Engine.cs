@@ -178,7 +178,7 @@ namespace UnityEngine
             foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
                 Type t = f.FieldType;
-                if (!typeof(Object).IsAssignableFrom(t) || !IsEngineType(t) || (object)f.GetValue(c) != null) continue;
+                if (!typeof(Object).IsAssignableFrom(t) || !IsEngineType(t) || f.GetValue(c) != null) continue;
                 Object blank;
                 if (t == typeof(GameObject)) blank = new GameObject(f.Name);
                 else if (typeof(Component).IsAssignableFrom(t)) blank = new GameObject(f.Name).AddComponent(t);
