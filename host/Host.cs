@@ -19,7 +19,7 @@ public static class Host
         Engine.Step(Frame);
     }
 
-    // One command, as DESIGN's host does it; returns what it has to say (empty when all went well).
+    // One command (see README); returns what it has to say (empty when all went well).
     public static string Do(string line)
     {
         string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
