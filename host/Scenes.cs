@@ -130,7 +130,7 @@ public static class Scenes
         List<GameObject> fixedItems = new List<GameObject> { Prefab(touchBox), Prefab(Text("DamagedText1110", true)) };
         foreach (string name in new[] { "TabomReward", "UnTabomRewardLeft", "UnTabomRewardRight", "CoinReward2", "CoinReward3" }) fixedItems.Add(Prefab(Text(name, false)));
         pool.poolingItems = new PoolingSystem.PoolingItems[14];
-        for (int i = 0; i < pool.poolingItems.Length; i++) pool.poolingItems[i] = new PoolingSystem.PoolingItems { prefab = i < 7 ? fixedItems[i] : null, amount = 20 };
+        for (int i = 0; i < pool.poolingItems.Length; i++) pool.poolingItems[i] = new PoolingSystem.PoolingItems { prefab = i < fixedItems.Count ? fixedItems[i] : null, amount = 20 };
         pool.poolingItems[12].prefab = Prefab(Drunken());
         pool.poolingItems[13].prefab = Prefab(Passerby("Special99", "B"));
         pool.poolingItems[13].prefab.AddComponent<Special99>();
